@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Stores;
 public class LoaderTroley : MonoBehaviour {
 
 	public GameObject troley;
