@@ -139,12 +139,12 @@ namespace UnityEngine {
 		}
 	}
 
-	public class AsyncOperation : YieldInstruction {
+	/// <summary>Progress is 0.9 from the frame after the request, and 1 once the scene is loaded.</summary>
+	public class AsyncOperation {
 		internal string sceneName;
 		internal int frame;
 		public float progress;
 		public bool allowSceneActivation = true;
-		public bool isDone;
 	}
 }
 
@@ -181,7 +181,6 @@ namespace UnityEngine.SceneManagement {
 				if (op.progress >= 0.9f && op.allowSceneActivation) {
 					loading.Remove (op);
 					op.progress = 1;
-					op.isDone = true;
 					pending = op.sceneName;
 				}
 			}

@@ -39,7 +39,8 @@ namespace UnityEngine {
 
 		/// <summary>Copies a GameObject with its children and components, Awake running once the copy is whole.</summary>
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object {
-			var copy = Copy (original as GameObject, parent, (original as GameObject).name + "(Clone)");
+			var source = original as GameObject;
+			var copy = Copy (source, parent, source.name + "(Clone)");
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			if (copy.activeInHierarchy)
@@ -73,7 +74,7 @@ namespace UnityEngine {
 		internal bool kept;
 		internal readonly List<Component> components = new List<Component> ();
 
-		public GameObject (string name = "New Game Object") {
+		public GameObject (string name) {
 			this.name = name;
 			transform = new Transform { gameObject = this };
 			components.Add (transform);
@@ -279,7 +280,5 @@ namespace UnityEngine {
 			return angle < 0 ? angle + 360 : angle;
 		}
 
-		internal override void DestroyNow () {
-		}
 	}
 }
