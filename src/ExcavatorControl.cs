@@ -76,7 +76,7 @@ public class ExcavatorControl : MonoBehaviour {
 				{
 					other.transform.DOScale(1.6f,1f);
 				}
-				if(other.gameObject.transform.GetChild(0))
+				if(other.gameObject.transform.childCount > 0)
 				{
 					other.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 				}
@@ -91,7 +91,7 @@ public class ExcavatorControl : MonoBehaviour {
 			if(other.gameObject.name=="MeshSurface"&&this.gameObject.tag=="Player"&&count==1)
 			{
 				print("Sand in hand active");
-				if(other.gameObject.transform.GetChild(0))
+				if(other.gameObject.transform.childCount > 0)
 				{
 					other.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 				}
@@ -144,11 +144,9 @@ public class ExcavatorControl : MonoBehaviour {
 	{
 		if(!picked)
 		{
-			// In level 6 the hand is marked empty even when the drop is skipped because it is not
-			// over the mixer.
+			// In level 6 the hand keeps its load until it is over the mixer.
 			if(Preferences.Instance.Level==6)
 			{
-				picked = true;
 				if(!dropSand)
 				{
 					return;

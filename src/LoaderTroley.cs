@@ -34,7 +34,7 @@ public class LoaderTroley : MonoBehaviour {
 			{
 				count = 2;
 
-				troley.transform.DORotate(new Vector3(-30f,0,0),5f);
+				troley.transform.DOLocalRotate(new Vector3(-30f,0,0),5f);
 				rccCam.SetActive(false);
 				farViewCam.SetActive(true);
 				troleyGate.transform.DOLocalRotate(new Vector3(30f,0,0),5f).OnComplete(() =>
@@ -54,7 +54,7 @@ public class LoaderTroley : MonoBehaviour {
 
 					
 					troley.transform.DOLocalRotate(new Vector3(0f,0f,0f),5f);
-					troleyGate.transform.DORotate(new Vector3(1f,0f,0f),5f);
+					troleyGate.transform.DOLocalRotate(new Vector3(1f,0f,0f),5f);
 					farViewCam.SetActive(false);
 					rccCam.SetActive(true);
 					// This undoes the freeze and the drag of 100 set on entering the unload point.

@@ -85,10 +85,9 @@ public class StoneInRiver : MonoBehaviour
                 return;
             once = true;
             thisQuad.material = level3;
-            // The second fade replaces the first, so the material goes from 0 to full alpha over 5
-            // seconds.
-            thisQuad.material.DOFade(0f, 0.1f);
-            thisQuad.material.DOFade(1, 5f);
+            // The second fade starts when the first ends, so the material goes from 0 to full alpha
+            // over 5 seconds.
+            thisQuad.material.DOFade(0f, 0.1f).OnComplete(() => thisQuad.material.DOFade(1, 5f));
             StartCoroutine(waitComplete());
         }
         if (other.tag == "level4")

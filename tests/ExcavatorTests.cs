@@ -103,6 +103,13 @@ public class ExcavatorTests : World {
 	}
 
 	[Fact]
+	public void AnArmedHandPicksAnObjectWithNoChildren () {
+		var rock = Make ("Rock", "PickAble");
+		Pick (rock);
+		Assert.Same (excavator.handObj.transform, rock.transform.parent);
+	}
+
+	[Fact]
 	public void AnUnarmedOrDisarmedHandPicksNothing () {
 		var rock = PickAble ();
 		excavator.gameObject.SendMessage ("OnCollisionEnter", new Collision (rock));
@@ -144,9 +151,14 @@ public class ExcavatorTests : World {
 		excavator.sandParticles.SetActive (false);
 		excavator.mixture.SetActive (false);
 		excavator.mixtureControlls.SetActive (false);
-		excavator.gameObject.SendMessage ("OnTriggerEnter", Make ("Mixture", "Player").AddComponent<BoxCollider> ());
-		Pick (PickAble ());
+		var rock = PickAble ();
+		Pick (rock);
 		Drop ();
+		Assert.Same (excavator.handObj.transform, rock.transform.parent);
+		excavator.gameObject.SendMessage ("OnTriggerEnter", Make ("Mixture", "Player").AddComponent<BoxCollider> ());
+		Raise ();
+		Drop ();
+		Assert.Null (rock.transform.parent);
 		EngineLoop.Run (5f);
 		var surface = Make ("MeshSurface");
 		Make ("Sand", "Untagged", surface);

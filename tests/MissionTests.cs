@@ -148,7 +148,7 @@ public class MissionTests : World {
 		Touch (section, tool);
 		Touch (section, tool == "level6" ? "level5" : "level6");
 		Touch (section, "stoneRemover");
-		EngineLoop.Run (5.02f);
+		EngineLoop.Run (5.12f);
 		Assert.Same (Field (section, tool), section.thisQuad.material);
 		Assert.Equal (tool != "level3", section.thisQuad.enabled);
 		Assert.Equal (1, section.thisQuad.material.color.a);
@@ -231,6 +231,9 @@ public class MissionTests : World {
 		Preferences.Instance.Level = 4;
 		var truck = Truck ();
 		var body = truck.vehicle.GetComponent<Rigidbody> ();
+		truck.vehicle.transform.localEulerAngles = new Vector3 (0, 90, 0);
+		truck.troley.transform.parent = truck.vehicle.transform;
+		truck.troleyGate.transform.parent = truck.troley.transform;
 		EngineLoop.Run (0.02f);
 		for (int stage = 1; stage <= 3; stage++) {
 			var point = UnloadPoint ();
@@ -239,14 +242,16 @@ public class MissionTests : World {
 			Assert.NotEqual (RigidbodyConstraints.None, body.constraints);
 			Assert.False (truck.rccCanvas.activeSelf || point.enabled);
 			EngineLoop.Run (5.02f);
+			Assert.Equal (new Vector3 (330, 0, 0), truck.troley.transform.localEulerAngles);
 			Assert.True (truck.farViewCam.activeSelf && truck.roadParticles.activeSelf);
 			EngineLoop.Run (3f);
 			Assert.Equal (0.15f, body.drag);
 			Assert.Equal (RigidbodyConstraints.None, body.constraints);
 			Assert.True (truck.rccCanvas.activeSelf && truck.rccCam.activeSelf);
 			Assert.Equal (stage == 3, truck.levelComplete.activeSelf);
+			EngineLoop.Run (5f);
+			Assert.Equal (new Vector3 (1, 0, 0), truck.troleyGate.transform.localEulerAngles);
 		}
-		EngineLoop.Run (5f);
 		Assert.Equal (new Vector3 (0, 0, 0), truck.roadMaterial.transform.localScale);
 	}
 

@@ -104,11 +104,6 @@ namespace DG.Tweening {
 			});
 		}
 
-		/// <summary>The stand-in's rotations are local, so this turns as DOLocalRotate does.</summary>
-		public static Tweener DORotate (this Transform target, Vector3 endValue, float duration) {
-			return target.DOLocalRotate (endValue, duration);
-		}
-
 		public static Tweener DOLocalRotate (this Transform target, Vector3 endValue, float duration) {
 			var from = target.localEulerAngles;
 			return new Tweener (target, duration, k => target.localEulerAngles = Lerp (from, endValue, k));

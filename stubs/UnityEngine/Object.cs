@@ -258,6 +258,10 @@ namespace UnityEngine {
 			get { return Turn (new Vector3 (1, 0, 0)); }
 		}
 
+		public int childCount {
+			get { return children.Count; }
+		}
+
 		public Transform GetChild (int index) {
 			return children [index];
 		}
