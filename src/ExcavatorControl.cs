@@ -132,8 +132,7 @@ public class ExcavatorControl : MonoBehaviour {
 			// The hand collider is off while carrying, and the object's Rigidbody is removed so
 			// physics does not pull it away from its new parent.
 			hand.GetComponent<BoxCollider>().enabled = false;
-			Rigidbody rBody = pickObject.GetComponent<Rigidbody>();
-			Destroy(rBody);
+			Destroy(pickObject.GetComponent<Rigidbody>());
 			pickObject.transform.parent = handObj.transform;
 			pickObject.transform.position = objPosition.transform.position;
 		}

@@ -111,8 +111,7 @@ public class MissionAI : MonoBehaviour
         }
         // With no "road" objects partRemains is 0, so this gives 0/0 = NaN; the Mission4 and
         // default cases also reach here with the count still 0.
-        float v = (float)tempPartReamains / (float)partRemains;
-        FillBar(v);
+        FillBar((float)tempPartReamains / partRemains);
     }
 
     /// <summary>
@@ -181,7 +180,7 @@ public class MissionAI : MonoBehaviour
             default:
                 break;
         }
-        float v = (float)tempPartReamains / (float)partRemains;
+        float v = (float)tempPartReamains / partRemains;
         print("value of V " + v);
         FillBar(v);
     }

@@ -30,10 +30,9 @@ public class ThrowObjects : MonoBehaviour {
 	public void ThrowStone() {
         
         print("Throw Force " + throwForce);
-        GameObject rock = Instantiate(stone, player.position, Quaternion.identity) as GameObject;
+        GameObject rock = Instantiate(stone, player.position, Quaternion.identity);
 		rock.AddComponent<Rigidbody>().AddForce(player.right * throwForce);
-		Rigidbody rb = rock.GetComponent<Rigidbody> ();
-		rb.mass = 50f;
+		rock.GetComponent<Rigidbody> ().mass = 50f;
 
 		Destroy(rock, 5f);
 	}

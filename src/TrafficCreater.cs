@@ -14,6 +14,6 @@ public class TrafficCreater : MonoBehaviour {
 		// The integer upper bound is exclusive, so every index is valid. An empty list makes the
 		// indexer throw.
 		int randomN = Random.RandomRange (0, cars.Count);
-		GameObject keObject = Instantiate (cars [randomN], transform.position, transform.rotation, transform)as GameObject;
+		Instantiate (cars [randomN], transform.position, transform.rotation, transform);
 	}
 }
