@@ -12,7 +12,7 @@ public class MissionAI : MonoBehaviour
     public Text msnInstruction;
     public Image filledImg;
     [HideInInspector]
-    public int tempPartReamains, partRemains;
+    public int partsDone, partsTotal;
     [Header("Only for Mission 1")]
     public GameObject throwBtn;
     [Header("Only for Mission 2")]
@@ -42,20 +42,20 @@ public class MissionAI : MonoBehaviour
             case Mission.Mission1:
                 // The total is whatever "road"-tagged objects exist when Start runs; sections
                 // spawned later are not counted.
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 msnInstruction.text = "Throw Stones & Rocks To Fill Up";
                 throwBtn.SetActive(true);
-                print("part Remains " + partRemains);
-                print("temp Part Reamins " + tempPartReamains);
+                print("part Remains " + partsTotal);
+                print("temp Part Reamins " + partsDone);
                 print("Mission 1");
                 // Mission 1 turns the follow camera off after giving it the player, so no distance
                 // or height is set for it.
                 FindObjectOfType<RCC_Camera>().gameObject.SetActive(false);
                 break;
             case Mission.Mission2:
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 msnInstruction.text = "Level The Ground";
                 m2Complete.SetActive(false);
                 FindObjectOfType<RCC_Camera>().TPSDistance = 5.7f;
@@ -63,8 +63,8 @@ public class MissionAI : MonoBehaviour
                 print("Mission 2");
                 break;
             case Mission.Mission3:
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 FindObjectOfType<RCC_Camera>().TPSDistance = 12f;
                 FindObjectOfType<RCC_Camera>().TPSHeight = 10;
                 m3Complete.SetActive(false);
@@ -72,16 +72,16 @@ public class MissionAI : MonoBehaviour
                 print("Mission 3");
                 break;
             case Mission.Mission4:
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 msnInstruction.text = "unload the concrete on site";
                 FindObjectOfType<RCC_Camera>().TPSDistance = 12f;
                 FindObjectOfType<RCC_Camera>().TPSHeight = 10;
                 print("Mission 4");
                 break;
             case Mission.Mission5:
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 m5Complete.SetActive(false);
                 msnInstruction.text = "Spread the concrete";
                 FindObjectOfType<RCC_Camera>().TPSDistance = 12f;
@@ -89,8 +89,8 @@ public class MissionAI : MonoBehaviour
                 print("Mission 5");
                 break;
             case Mission.Mission6:
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 m6Complete.SetActive(false);
                 FindObjectOfType<RCC_Camera>().TPSDistance = 12f;
                 FindObjectOfType<RCC_Camera>().TPSHeight = 10;
@@ -98,8 +98,8 @@ public class MissionAI : MonoBehaviour
                 print("Mission 6");
                 break;
             case Mission.Mission7:
-                partRemains = GameObject.FindGameObjectsWithTag("road").Length;
-                tempPartReamains = 0;
+                partsTotal = GameObject.FindGameObjectsWithTag("road").Length;
+                partsDone = 0;
                 m7Complete.SetActive(false);
                 FindObjectOfType<RCC_Camera>().TPSDistance = 11.76f;
                 FindObjectOfType<RCC_Camera>().TPSHeight = 8.6f;
@@ -109,9 +109,9 @@ public class MissionAI : MonoBehaviour
             default:
                 break;
         }
-        // With no "road" objects partRemains is 0, so this gives 0/0 = NaN; the Mission4 and
+        // With no "road" objects partsTotal is 0, so this gives 0/0 = NaN; the Mission4 and
         // default cases also reach here with the count still 0.
-        FillBar((float)tempPartReamains / partRemains);
+        FillBar((float)partsDone / partsTotal);
     }
 
     /// <summary>
@@ -123,27 +123,27 @@ public class MissionAI : MonoBehaviour
         switch (mission)
         {
             case Mission.Mission1:
-                tempPartReamains++;
-                print("temp Part Remains " + tempPartReamains);
+                partsDone++;
+                print("temp Part Remains " + partsDone);
                 // Uses >= so that extra calls after the last section still count as complete, but
                 // the complete action then runs again on each call.
-                if (tempPartReamains >= partRemains)
+                if (partsDone >= partsTotal)
                 {
                     FindObjectOfType<GameManager>().LevelComplete();
                 }
                 break;
             case Mission.Mission2:
-                tempPartReamains++;
-                print("temp Part Remains " + tempPartReamains);
-                if (tempPartReamains >= partRemains)
+                partsDone++;
+                print("temp Part Remains " + partsDone);
+                if (partsDone >= partsTotal)
                 {
                     m2Complete.SetActive(true);
                 }
                 break;
             case Mission.Mission3:
-                tempPartReamains++;
-                print("temp Part Remains " + tempPartReamains);
-                if (tempPartReamains >= partRemains)
+                partsDone++;
+                print("temp Part Remains " + partsDone);
+                if (partsDone >= partsTotal)
                 {
                     m3Complete.SetActive(true);
                 }
@@ -154,25 +154,25 @@ public class MissionAI : MonoBehaviour
                 FindObjectOfType<GameManager>().LevelComplete();
                 break;
             case Mission.Mission5:
-                tempPartReamains++;
-                print("temp Part Remains " + tempPartReamains);
-                if (tempPartReamains >= partRemains)
+                partsDone++;
+                print("temp Part Remains " + partsDone);
+                if (partsDone >= partsTotal)
                 {
                     m5Complete.SetActive(true);
                 }
                 break;
             case Mission.Mission6:
-                tempPartReamains++;
-                print("temp Part Remains " + tempPartReamains);
-                if (tempPartReamains >= partRemains)
+                partsDone++;
+                print("temp Part Remains " + partsDone);
+                if (partsDone >= partsTotal)
                 {
                     m6Complete.SetActive(true);
                 }
                 break;
             case Mission.Mission7:
-                tempPartReamains++;
-                print("temp Part Remains " + tempPartReamains);
-                if (tempPartReamains >= partRemains)
+                partsDone++;
+                print("temp Part Remains " + partsDone);
+                if (partsDone >= partsTotal)
                 {
                     m7Complete.SetActive(true);
                 }
@@ -180,7 +180,7 @@ public class MissionAI : MonoBehaviour
             default:
                 break;
         }
-        float v = (float)tempPartReamains / partRemains;
+        float v = (float)partsDone / partsTotal;
         print("value of V " + v);
         FillBar(v);
     }

@@ -103,9 +103,9 @@ public class MissionTests : World {
 		Assert.False (section.GetComponent<MeshCollider> ().enabled || section.enabled);
 		Assert.False (stone);
 		EngineLoop.Run (0.98f);
-		Assert.Equal (0, mission.tempPartReamains);
+		Assert.Equal (0, mission.partsDone);
 		EngineLoop.Run (0.04f);
-		Assert.Equal (1, mission.tempPartReamains);
+		Assert.Equal (1, mission.partsDone);
 		Assert.Equal (-195.73f, section.transform.parent.localPosition.y);
 	}
 
@@ -133,7 +133,7 @@ public class MissionTests : World {
 		EngineLoop.Run (1.02f);
 		Assert.Equal (0.01f, section.transform.parent.localScale.y);
 		Assert.Equal ("Untagged", section.tag);
-		Assert.Equal (1, mission.tempPartReamains);
+		Assert.Equal (1, mission.partsDone);
 	}
 
 	[Theory]
@@ -153,7 +153,7 @@ public class MissionTests : World {
 		Assert.Equal (tool != "level3", section.thisQuad.enabled);
 		Assert.Equal (1, section.thisQuad.material.color.a);
 		Assert.Equal (1, section.transform.parent.localScale.y);
-		Assert.Equal (1, mission.tempPartReamains);
+		Assert.Equal (1, mission.partsDone);
 	}
 
 	static roadConstruction Road () {
@@ -193,10 +193,10 @@ public class MissionTests : World {
 		Assert.True (road.thisQuad.enabled);
 		Assert.False (road.GetComponent<BoxCollider> ().enabled);
 		EngineLoop.Run (1.98f);
-		Assert.Equal (0, mission.tempPartReamains);
+		Assert.Equal (0, mission.partsDone);
 		Assert.InRange (road.level3.color.a, 0.3f, 0.5f);
 		EngineLoop.Run (0.04f);
-		Assert.Equal (1, mission.tempPartReamains);
+		Assert.Equal (1, mission.partsDone);
 		EngineLoop.Run (3f);
 		Assert.Equal (1, road.level3.color.a);
 	}
