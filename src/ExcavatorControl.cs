@@ -53,7 +53,7 @@ public class ExcavatorControl : MonoBehaviour {
 	public GameObject mixtureControlls;
 	public GameObject staticMixture;
 	public bool pickNow;
-	int count;
+	int dropCount;
 	public bool dropSand;
 
 	[Header("Switch to Loader")]
@@ -88,7 +88,7 @@ public class ExcavatorControl : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		if(Preferences.Instance.Level==6){
-			if(other.gameObject.name=="MeshSurface"&&this.gameObject.tag=="Player"&&count==1)
+			if(other.gameObject.name=="MeshSurface"&&this.gameObject.tag=="Player"&&dropCount==1)
 			{
 				print("Sand in hand active");
 				if(other.gameObject.transform.childCount > 0)
@@ -151,7 +151,7 @@ public class ExcavatorControl : MonoBehaviour {
 					return;
 				}
 			}
-			if(Preferences.Instance.Level==6&&count==1)
+			if(Preferences.Instance.Level==6&&dropCount==1)
 			{
 					sandParticles.SetActive(true);
 					sandInHand.SetActive(false);
@@ -186,7 +186,7 @@ public class ExcavatorControl : MonoBehaviour {
 		yield return new WaitForSeconds(5f);
 		hand.GetComponent<BoxCollider>().enabled = true;
 
-		if(Preferences.Instance.Level == 6 && count==1)
+		if(Preferences.Instance.Level == 6 && dropCount==1)
 		{
 			sandParticles.SetActive(false);
 			SwitchControlls();
@@ -198,8 +198,8 @@ public class ExcavatorControl : MonoBehaviour {
 			FindObjectOfType<FreeLookCam>().SetTarget(null);
 			SwitchToLoader();
 		}
-		// count rises after the checks, so count==1 means the second completed drop.
-		count++;
+		// dropCount rises after the checks, so dropCount==1 means the second completed drop.
+		dropCount++;
         
 	}
 	void SwitchControlls()

@@ -14,25 +14,25 @@ public class LoaderTroley : MonoBehaviour {
 	public GameObject rccCanvas;
 	public GameObject vehicle;
 
-	int count;
+	int stage;
 	void Start()
 	{
 		levelComplete.SetActive(false);
 		roadParticles.SetActive(false);
-		// count selects the unload stage: 1 and 2 are partial unloads, and 3 empties the tray and
+		// Unload stages 1 and 2 are partial unloads, and 3 empties the tray and
 		// completes the level.
-		count = 1;
+		stage = 1;
 		farViewCam.SetActive(false);
 		rccCam.SetActive(true);
 	}
 
 	void Troley()
 	{
-		switch (count)
+		switch (stage)
 		{
 			case 1:
 			{
-				count = 2;
+				stage = 2;
 
 				troley.transform.DOLocalRotate(new Vector3(-30f,0,0),5f);
 				rccCam.SetActive(false);
@@ -72,7 +72,7 @@ public class LoaderTroley : MonoBehaviour {
 			break;
 			case 2:
 			{
-				count = 3;
+				stage = 3;
 				troley.transform.DOLocalRotate(new Vector3(-30f,0,0),5f);
 				rccCam.SetActive(false);
 				farViewCam.SetActive(true);
@@ -102,8 +102,8 @@ public class LoaderTroley : MonoBehaviour {
 			break;
 			case 3:
 			{
-				// count stays at 3, so any later unload repeats this final stage.
-				count = 3;
+				// stage stays at 3, so any later unload repeats this final stage.
+				stage = 3;
 				troley.transform.DOLocalRotate(new Vector3(-30f,0,0),5f);
 				rccCam.SetActive(false);
 				farViewCam.SetActive(true);
