@@ -43,8 +43,7 @@ public class roadConstruction : MonoBehaviour {
 			// completion coroutine.
 			GetComponent<BoxCollider> ().enabled = false;
 			thisQuad.enabled = true;
-			thisQuad.material.DOFade (0, 0.1f);
-			thisQuad.material.DOFade (1, 5);
+			thisQuad.material.DOFade (0, 0.1f).OnComplete (() => thisQuad.material.DOFade (1, 5));
 			StartCoroutine (waitForComplete ());
 		}
 		if (other.tag == "level4") {

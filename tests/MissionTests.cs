@@ -187,7 +187,6 @@ public class MissionTests : World {
 		Preferences.Instance.Level = 3;
 		var mission = MissionWith (Mission.Mission2, 0);
 		var road = Road ();
-		road.level3.color.a = 0;
 		EngineLoop.Run (0.02f);
 		Touch (road, "level3");
 		Assert.True (road.thisQuad.enabled);
@@ -197,7 +196,7 @@ public class MissionTests : World {
 		Assert.InRange (road.level3.color.a, 0.3f, 0.5f);
 		EngineLoop.Run (0.04f);
 		Assert.Equal (1, mission.partsDone);
-		EngineLoop.Run (3f);
+		EngineLoop.Run (3.1f);
 		Assert.Equal (1, road.level3.color.a);
 	}
 
